@@ -36,6 +36,37 @@ namespace VTC
         }
 
         /// <summary>
+        /// Goes off once when the present time reaches the destination time: it plays the chosen
+        /// file, or else the default alarm, and shows the reminder message.
+        /// </summary>
+        public void Check_For_Alarm()
+        {
+            Update_PresentTime();
+
+            // Numbers are compared as numbers, since Dest_Day may read "5" where P_Day reads "05".
+            if (Alerted == false
+                && Dest_Month == P_Month
+                && Convert.ToInt64(Dest_Day) == Convert.ToInt64(P_Day)
+                && Convert.ToInt64(Dest_Year) == Convert.ToInt64(P_Year)
+                && Convert.ToInt64(Dest_Hour) == Convert.ToInt64(P_Hour)
+                && Convert.ToInt64(Dest_Min) == Convert.ToInt64(P_Min)
+                && DT_AM_PM == PT_AM_PM)
+            {
+                Alerted = true;
+                if (PlayAudioVideo && Reminder_Audio_Video_Path != "")
+                {
+                    sfx_player.URL = Reminder_Audio_Video_Path;
+                    sfx_player.Ctlcontrols.play();
+                }
+                else if (Default_Alarm)
+                {
+                    PlaySFX("reminder.mp3");
+                }
+                MessageBox.Show(Reminder_MSG);
+            }
+        }
+
+        /// <summary>
         /// Static fields set here are the strings drawn on the present row; Display_Date_Time only
         /// reads them, so this must run before each paint for the row to follow the clock.
         /// </summary>
@@ -94,11 +125,20 @@ namespace VTC
         
         /// <summary>
         /// The stream stays open only inside the using block, while GDI+ expects the stream behind
-        /// an Image to remain open for the image's lifetime.
+        /// an Image to remain open for the image's lifetime. Text that is not valid Base64 gives
+        /// the blank placeholder picture from the resources instead of throwing.
         /// </summary>
         public static Image Decode64(string base64String)
         {
-            byte[] bytes = Convert.FromBase64String(base64String);
+            byte[] bytes;
+            try
+            {
+                bytes = Convert.FromBase64String(base64String);
+            }
+            catch (FormatException)
+            {
+                return Resources.LCD_Blank;
+            }
             using (var ms = new MemoryStream(bytes, 0, bytes.Length))
             {
                 return Image.FromStream(ms, true);

@@ -58,9 +58,9 @@ namespace VTC
 					tw.WriteLine (now.Year);
 					tw.WriteLine(Form1.Get_Hour (now.Hour));
 					tw.WriteLine(now.Minute);
-					// The AM/PM marker comes from LTD_AM_PM, not from now.Hour, so the saved
-					// period matches whatever that field held when this was called.
-					if (Form1.LTD_AM_PM == "AM") {
+					// The AM/PM marker comes from now.Hour, as in Update_PresentTime: hours 0 to
+					// 11 count as AM.
+					if (now.Hour < 12) {
 						tw.WriteLine("AM");
 					} else {
 						tw.WriteLine("PM");
@@ -151,7 +151,94 @@ namespace VTC
 			}
 			return true;
 		 }
+
+		static void SaveDestTime (SettingsWin sWin) {
+    		string appDataPath = System.IO.Path.Combine( Environment.GetFolderPath
+    		                                 (Environment.SpecialFolder.ApplicationData),
+    		                                 "Talmenia_VTC");
+
+			Directory.CreateDirectory(appDataPath);
+			File.Delete(appDataPath + "\\dt.prefs");
+			using (TextWriter tw = new StreamWriter(appDataPath + "\\dt.prefs")) {
+					// LoadDestTime skips the first line, so it is left empty.
+					tw.WriteLine ();
+					tw.WriteLine (sWin.Dest_Month_Box.Text);
+					tw.WriteLine (sWin.Dest_Day_Num.Value);
+					tw.WriteLine (sWin.Dest_Year_Num.Value);
+					tw.WriteLine (sWin.Dest_Hour_Num.Value);
+					tw.WriteLine (sWin.Dest_Min_Num.Value);
+					tw.WriteLine (sWin.AM_PM_Box.Text);
+				tw.Flush();
+				tw.Close();
+				tw.Dispose();
+			}
+		}
 		
+		static void SaveAlarm (SettingsWin sWin) {
+    		string appDataPath = System.IO.Path.Combine( Environment.GetFolderPath
+    		                                 (Environment.SpecialFolder.ApplicationData),
+    		                                 "Talmenia_VTC");
+
+			Directory.CreateDirectory(appDataPath);
+			File.Delete(appDataPath + "\\alm.prefs");
+			using (TextWriter tw = new StreamWriter(appDataPath + "\\alm.prefs")) {
+					tw.WriteLine (sWin.Reminder_Check.Checked ? "on" : "off");
+					tw.WriteLine (sWin.PlayAudioVideo_Check.Checked ? "on" : "off");
+					tw.WriteLine (sWin.Path_Box.Text);
+					// LoadAlarm skips the fourth line, so it is left empty.
+					tw.WriteLine ();
+					tw.WriteLine (sWin.MSG_Box.Text);
+					tw.WriteLine (sWin.Default_Alarm_Check.Checked ? "on" : "off");
+				tw.Flush();
+				tw.Close();
+				tw.Dispose();
+			}
+		}
+		
+		static void SaveWindow_Settings (Form1 form) {
+    		string appDataPath = System.IO.Path.Combine( Environment.GetFolderPath
+    		                                 (Environment.SpecialFolder.ApplicationData),
+    		                                 "Talmenia_VTC");
+
+			Directory.CreateDirectory(appDataPath);
+			File.Delete(appDataPath + "\\win.prefs");
+			using (TextWriter tw = new StreamWriter(appDataPath + "\\win.prefs")) {
+					tw.WriteLine (form.Left);
+					tw.WriteLine (form.Top);
+					tw.WriteLine (form.Width);
+					tw.WriteLine (form.Height);
+				tw.Flush();
+				tw.Close();
+				tw.Dispose();
+			}
+		}
+		
+		static bool LoadWindow_Settings (Form1 form) {
+    		string appDataPath = System.IO.Path.Combine( Environment.GetFolderPath
+    		                                 (Environment.SpecialFolder.ApplicationData),
+    		                                 "Talmenia_VTC");
+
+			// With no file, the designer's placement stays.
+			if (!(File.Exists(appDataPath + "\\win.prefs"))) {
+				return false;
+			}
+			using (StreamReader ds = new StreamReader(appDataPath + "\\win.prefs")) {
+				form.Left = Convert.ToInt32(ds.ReadLine());
+				form.Top = Convert.ToInt32(ds.ReadLine());
+				form.Width = Convert.ToInt32(ds.ReadLine());
+				form.Height = Convert.ToInt32(ds.ReadLine());
+				ds.Close();
+				ds.Dispose();
+			}
+			return true;
+		}
+		
+		static void SetToDefault (Form1 form) {
+			form.Left = def_left;
+			form.Top = def_top;
+			form.Width = def_width;
+			form.Height = def_height;
+		}
 	
 	}
 }

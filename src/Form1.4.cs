@@ -1,3 +1,4 @@
+using System;
 using System.Data.SqlTypes;
 using System.Windows.Forms;
 using System.ComponentModel.Design;
@@ -820,6 +821,36 @@ namespace VTC
             // this call, the window handle and other resources would stay allocated until
             // finalization, once for every time the About dialog is opened.
             cWin.Dispose();
+        }
+
+        /// <summary>
+        /// Opens the Settings dialog modally, filled with the current destination time and
+        /// reminder. OK writes both to their files and reloads them; Cancel changes nothing.
+        /// </summary>
+        void openSettings()
+        {
+            SettingsWin sWin = new SettingsWin();
+            sWin.Dest_Month_Box.SelectedIndex = GetMonthNumber(Dest_Month) - 1;
+            sWin.Dest_Day_Num.Value = Convert.ToDecimal(Dest_Day);
+            sWin.Dest_Year_Num.Value = Convert.ToDecimal(Dest_Year);
+            sWin.Dest_Hour_Num.Value = Convert.ToDecimal(Dest_Hour);
+            sWin.Dest_Min_Num.Value = Convert.ToDecimal(Dest_Min);
+            sWin.AM_PM_Box.Text = DT_AM_PM;
+            sWin.Reminder_Check.Checked = Reminder_On_Off == "On";
+            sWin.PlayAudioVideo_Check.Checked = PlayAudioVideo;
+            sWin.Path_Box.Text = Reminder_Audio_Video_Path;
+            sWin.MSG_Box.Text = Reminder_MSG;
+            sWin.Default_Alarm_Check.Checked = Default_Alarm;
+            if (sWin.ShowDialog() == DialogResult.OK)
+            {
+                SaveDestTime(sWin);
+                SaveAlarm(sWin);
+                LoadDestTime();
+                LoadAlarm();
+                // A new destination may go off again.
+                Alerted = false;
+            }
+            sWin.Dispose();
         }
         #endregion
     }

@@ -39,6 +39,10 @@ namespace VTC
         public static int def_height;
         public static int def_top;
         public static int def_left;
+        public static string Dest_Month;
+        public static string P_Month;
+        public static string LTD_Month;
+        public static System.Drawing.Text.PrivateFontCollection pfc = new System.Drawing.Text.PrivateFontCollection();
 
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.PictureBox VTC_Display;
@@ -59,6 +63,40 @@ namespace VTC
         public Form1()
         {
             InitializeComponent();
+        }
+
+        private void Init()
+        {
+            setupFont();
+            tc_Img = Properties.Resources.tc_Img;
+            blink_red = Properties.Resources.blink_red;
+            blink_green = Properties.Resources.blink_green;
+            blink_yellow = Properties.Resources.blink_yellow;
+
+            // A row whose file is missing shows the present time, in the shapes the loaders read.
+            DateTime now = DateTime.Now;
+            if (!LoadDestTime())
+            {
+                Dest_Month = GetMonth(now.Month);
+                Dest_Day = now.Day.ToString();
+                Dest_Year = now.Year.ToString();
+                Dest_Hour = Get_Hour(now.Hour);
+                Dest_Min = now.Minute.ToString();
+                DT_AM_PM = now.Hour < 12 ? "AM" : "PM";
+            }
+            if (!LoadLTD())
+            {
+                LTD_Month = GetMonth(now.Month);
+                LTD_Day = now.Day.ToString();
+                LTD_Year = now.Year.ToString();
+                LTD_Hour = Get_Hour(now.Hour);
+                LTD_Min = now.Minute.ToString();
+                LTD_AM_PM = now.Hour < 12 ? "AM" : "PM";
+            }
+            LoadAlarm();
+
+            RefreshTimer.Start();
+            Blinky_Timer.Start();
         }
 
         #endregion

@@ -1,0 +1,38 @@
+// Stand-in for the Windows Media Player ActiveX control (AxWMPLib.AxWindowsMediaPlayer), which
+// Mono lacks. It plays nothing: play() reads the whole file at URL at once and writes one line
+// to standard output with the file's path and its byte count.
+using System;
+using System.IO;
+using System.Windows.Forms;
+
+namespace AxWMPLib
+{
+    public class AxWindowsMediaPlayer : Control
+    {
+        public string URL { get; set; }
+
+        public WMPControls Ctlcontrols { get; }
+
+        public AxWindowsMediaPlayer()
+        {
+            Ctlcontrols = new WMPControls(this);
+        }
+    }
+
+    public class WMPControls
+    {
+        private readonly AxWindowsMediaPlayer player;
+
+        public WMPControls(AxWindowsMediaPlayer player)
+        {
+            this.player = player;
+        }
+
+        public void play()
+        {
+            // The caller may delete the file right after this call, so it is read here in full.
+            byte[] media = File.ReadAllBytes(player.URL);
+            Console.WriteLine("AxWindowsMediaPlayer: playing " + player.URL + " (" + media.Length + " bytes)");
+        }
+    }
+}
