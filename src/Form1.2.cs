@@ -28,10 +28,9 @@ namespace VTC
             // The player reads from a path, so the embedded sound bytes are first copied to the
             // user's temp folder under the given name.
             sfx_player.URL = wmp_temp_loc;
+            // The player opens the file after play is requested, so the file is left in place; the
+            // next call for the same name plays it as it is.
             sfx_player.Ctlcontrols.play();
-            // The file is deleted right after play is requested, so the player must already have
-            // opened it; the next call for the same name writes it again from the resources.
-            File.Delete(wmp_temp_loc);
 
         }
 
@@ -124,8 +123,8 @@ namespace VTC
         }
         
         /// <summary>
-        /// The stream stays open only inside the using block, while GDI+ expects the stream behind
-        /// an Image to remain open for the image's lifetime. Text that is not valid Base64 gives
+        /// The stream is left open, since GDI+ expects the stream behind an Image to remain open
+        /// for the image's lifetime. Text that is not valid Base64 gives
         /// the blank placeholder picture from the resources instead of throwing.
         /// </summary>
         public static Image Decode64(string base64String)
@@ -139,10 +138,7 @@ namespace VTC
             {
                 return Resources.LCD_Blank;
             }
-            using (var ms = new MemoryStream(bytes, 0, bytes.Length))
-            {
-                return Image.FromStream(ms, true);
-            }
+            return Image.FromStream(new MemoryStream(bytes, 0, bytes.Length), true);
         }
 
         //resize image to fit screen
@@ -270,6 +266,7 @@ namespace VTC
             x = 1025;            y = 55;
             g.DrawString("00", datetimefont_Destination, displayBrush_Dead, x, y);
 
+            displayBrush_Dead.Dispose();
             displayBrush_Dead = new SolidBrush(ColorTranslator.FromHtml("#003000"));
                                                                                       // =================== Present Time ============================
             x = 95;            y = 300;
@@ -283,6 +280,7 @@ namespace VTC
             x = 1023;            y = 300;
             g.DrawString("00", datetimefont_Present, displayBrush_Dead, x, y);
 
+            displayBrush_Dead.Dispose();
             displayBrush_Dead = new SolidBrush(ColorTranslator.FromHtml("#241e00"));
                                                                                       // ========================= Last Recording =======================
             x = 95;            y = 535;
@@ -301,6 +299,7 @@ namespace VTC
             x = 93;            y = 60;
             g.DrawString(Dest_Month, datetimefont_Destination, displayBrush_Destination, x, y);
             
+            displayBrush_Destination.Dispose();
             displayBrush_Destination = new SolidBrush(ColorTranslator.FromHtml("#FF0000"));
             //--- Day ---
             x = 345;            y = 55;
@@ -314,11 +313,13 @@ namespace VTC
                 g.DrawString(Dest_Day, datetimefont_Destination, displayBrush_Destination, x, y);
             }
 
+            displayBrush_Destination.Dispose();
             displayBrush_Destination = new SolidBrush(ColorTranslator.FromHtml("#FF0000"));
             //--- Year ---
             x = 526;            y = 55;
             g.DrawString(Dest_Year, datetimefont_Destination, displayBrush_Destination, x, y);
 
+            displayBrush_Destination.Dispose();
             displayBrush_Destination = new SolidBrush(ColorTranslator.FromHtml("#FF0000"));
             //--- Hour ---
             x = 848;            y = 55;
@@ -331,6 +332,7 @@ namespace VTC
                 g.DrawString(Dest_Hour, datetimefont_Destination, displayBrush_Destination, x, y);
             }
 
+            displayBrush_Destination.Dispose();
             displayBrush_Destination = new SolidBrush(ColorTranslator.FromHtml("#FF0000"));
             //--- Min ---
             x = 1025;            y = 55;
@@ -426,6 +428,16 @@ namespace VTC
             
             
             #endregion
+            displayBrush_Dead.Dispose();
+            displayBrush_Destination.Dispose();
+            displayBrush_Present.Dispose();
+            displayBrush_Last_recording.Dispose();
+            datetimefont_Dead.Dispose();
+            datetimefont_Destination.Dispose();
+            datetimefont_Present.Dispose();
+            datetimefont_Last_Recording.Dispose();
+            stringformat.Dispose();
+            g.Dispose();
 
         }
 

@@ -32,7 +32,6 @@ namespace AxWMPLib
 
         public void play()
         {
-            // The caller may delete the file right after this call, so it is read here in full.
             byte[] media;
             try
             {

@@ -29,6 +29,8 @@ namespace VTC.Tests
                 Hour12(now).ToString(), now.Minute.ToString(), AmPm(now) };
 
             Assert.Contains("time_circuits.mp3", Output.ToString());
+            // The real player opens the file after play() returns, so it must still be there.
+            Assert.True(File.Exists(form.sfx_player.URL));
             Assert.Equal(present, new[] { Form1.Dest_Month, Form1.Dest_Day, Form1.Dest_Year,
                 Form1.Dest_Hour, Form1.Dest_Min, Form1.DT_AM_PM });
             Assert.Equal(present, new[] { Form1.LTD_Month, Form1.LTD_Day, Form1.LTD_Year,
