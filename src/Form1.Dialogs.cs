@@ -1,7 +1,5 @@
 using System;
-using System.Data.SqlTypes;
 using System.Windows.Forms;
-using System.ComponentModel.Design;
 
 namespace VTC
 {

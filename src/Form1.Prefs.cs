@@ -1,10 +1,6 @@
 using System;
 using System.IO;
-using System.Drawing.Drawing2D;
-using System.Media;
 using System.Windows.Forms;
-using System.Security;
-using AxWMPLib;
 
 namespace VTC
 {
