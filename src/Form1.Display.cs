@@ -231,7 +231,6 @@ namespace VTC
 
         public static void Display_Date_Time(PaintEventArgs e, Image img)
         {
-            DateTime DT_Now = System.DateTime.Now;
             // All four fonts use the first family in pfc, so setupFont must have loaded the
             // digital font before the first paint or this index fails.
             Font datetimefont_Dead = new Font(pfc.Families[0], 120f, FontStyle.Regular, GraphicsUnit.Pixel);

@@ -18,7 +18,7 @@ namespace VTC
 				
 				// The first line of dt.prefs is read and discarded, so the month is always the
 				// second line; the file layout must keep a leading line.
-				string cfg = ds.ReadLine();
+				ds.ReadLine();
 				Dest_Month = ds.ReadLine();
 				Dest_Day = ds.ReadLine();
 				Dest_Year = ds.ReadLine();
@@ -130,7 +130,7 @@ namespace VTC
                 }
                 // The fourth line is read and discarded, and the fifth is taken as the reminder
                 // message, so the message must stay on the fifth line.
-                ud = ds.ReadLine();
+                ds.ReadLine();
                 Reminder_MSG = ds.ReadLine();
                 ud = ds.ReadLine();
 

@@ -61,8 +61,7 @@ namespace VTC.Tests
 
         protected static object Call(object target, string name, params object[] args)
         {
-            Type type = typeof(Form1);
-            MethodInfo method = type.GetMethod(name, BindingFlags.Public | BindingFlags.NonPublic
+            MethodInfo method = typeof(Form1).GetMethod(name, BindingFlags.Public | BindingFlags.NonPublic
                 | BindingFlags.Static | BindingFlags.Instance);
             try
             {
