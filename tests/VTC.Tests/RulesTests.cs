@@ -6,7 +6,7 @@ using Xunit;
 
 namespace VTC.Tests
 {
-    /// <summary>The rules the jobs rest on: the loaders' branches, the month and hour shapes, Decode64.</summary>
+    /// <summary>The rules the clock rests on: the loaders' branches, the month and hour shapes, Decode64.</summary>
     public class RulesTests : Harness
     {
         [Theory]
